@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Empty behaviour with no-op Start and Update.
+/// </summary>
+[Serializable]
+public class NewBehaviourScript : MonoBehaviour
+{
+    public NewBehaviourScript()
+    {
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+}
