@@ -1,0 +1,41 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class TouchTrackerTests
+{
+    /// <summary>A finger at a GUI point, measured from the top-left as the pedal rects are.</summary>
+    static Touch Finger(int id, float x, float y) => new Touch { fingerId = id, position = new Vector2(x, Screen.height - y) };
+
+    [Fact]
+    public void PedalsFollowTheirFingersAndTheToggleFlipsTheGearOnLanding()
+    {
+        var truck = new GameObject("sattelzugmaschine_02");
+        truck.AddComponent<Rigidbody>();
+        truck.AddComponent<AudioSource>();
+        truck.AddComponent<PlayerCar_Script>().Start();
+        PlayerCar_Script.isParkingGear = true;
+
+        var accelerator = new TouchTracker(Finger(0, 750, 400));
+        Assert.True(PlayerCar_Script.ForwardButtonPressed);
+        Assert.Equal(1, PlayerCar_Script.simplevaue);
+        new TouchTracker(Finger(1, 720, 240));
+        Assert.False(PlayerCar_Script.isParkingGear);
+        accelerator.Update(Finger(0, 750, 400));
+        Assert.Equal(-1, PlayerCar_Script.simplevaue);
+        var brake = new TouchTracker(Finger(2, 600, 440));
+        Assert.True(PlayerCar_Script.BrakeButtonPressed);
+        Assert.Equal(TouchTracker.BrakeTorque, PlayerCar_Script.brakevaue);
+
+        accelerator.Update(Finger(0, 720, 240));
+        Assert.False(PlayerCar_Script.isParkingGear);
+        Assert.False(PlayerCar_Script.ForwardButtonPressed);
+        Assert.Equal(0, PlayerCar_Script.simplevaue);
+        Assert.True(PlayerCar_Script.BrakeButtonPressed);
+        brake.End();
+        Assert.False(PlayerCar_Script.BrakeButtonPressed);
+        Assert.Equal(0, PlayerCar_Script.brakevaue);
+        PlayerCar_Script.isParkingGear = true;
+    }
+}
