@@ -11,11 +11,8 @@ public class TouchTrackerTests
     [Fact]
     public void PedalsFollowTheirFingersAndTheToggleFlipsTheGearOnLanding()
     {
-        var truck = new GameObject("sattelzugmaschine_02");
-        truck.AddComponent<Rigidbody>();
-        truck.AddComponent<AudioSource>();
-        truck.AddComponent<PlayerCar_Script>().Start();
-        PlayerCar_Script.isParkingGear = true;
+        Game.Start("level1");
+        Game.Run("show");
 
         var accelerator = new TouchTracker(Finger(0, 750, 400));
         Assert.True(PlayerCar_Script.ForwardButtonPressed);
@@ -36,6 +33,5 @@ public class TouchTrackerTests
         brake.End();
         Assert.False(PlayerCar_Script.BrakeButtonPressed);
         Assert.Equal(0, PlayerCar_Script.brakevaue);
-        PlayerCar_Script.isParkingGear = true;
     }
 }
