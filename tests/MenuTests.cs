@@ -14,8 +14,9 @@ public class MainMenuTests
     public void RateAndMorePrintTheirStorePages()
     {
         Game.Start("MainMenu");
-        Assert.StartsWith("url https://play.google.com/store/apps/details?id=", Game.Run("click 280 180"));
-        Assert.Contains("rateeeeee", Game.Run("click 280 180"));
+        string rate = Game.Run("click 280 180");
+        Assert.StartsWith("url https://play.google.com/store/apps/details?id=", rate);
+        Assert.Contains("rateeeeee", rate);
         string more = Game.Run("click 230 410");
         Assert.StartsWith("url https://play.google.com/store/apps/developer?id=", more);
         Assert.Contains("moreeee", more);
