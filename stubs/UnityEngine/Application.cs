@@ -45,7 +45,7 @@ namespace UnityEngine
 
     public enum ScreenOrientation
     {
-        Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight
+        LandscapeLeft
     }
 
     public static class Screen
