@@ -115,7 +115,7 @@ namespace UnityEngine
             }
         }
 
-        static List<MonoBehaviour> Behaviours() => scene.ToList().SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
+        static List<MonoBehaviour> Behaviours() => scene.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
 
         static void Send(Component component, string message, params object[] args)
         {
