@@ -208,10 +208,10 @@ public class PlayerCar_Script : MonoBehaviour
 				{
 					isPaused = false;
 					gmstate = egamestate.play;
-					// Resuming adds the time spent paused to the deadline. For example, pausing
-					// with timer at 40 and resuming at 55 seconds after level load adds 15 seconds
-					// to timeDuration.
-					timeDuration +=( Time.timeSinceLevelLoad - timer);
+					// Resuming adds the time spent paused to the deadline, counted like timer in whole
+					// seconds since level load plus one. For example, pausing with timer at 40 and
+					// resuming at 54.5 seconds after level load adds 15 seconds to timeDuration.
+					timeDuration +=( (int)(Time.timeSinceLevelLoad + 1) - timer);
 					
 				}
 			}
@@ -679,7 +679,7 @@ public class PlayerCar_Script : MonoBehaviour
         		gmstate = egamestate.play;
 				// Same resume rule as the Escape key: the paused span since timer was set is added
 				// to timeDuration so the countdown does not lose it.
-				timeDuration +=( Time.timeSinceLevelLoad - timer);
+				timeDuration +=( (int)(Time.timeSinceLevelLoad + 1) - timer);
 			}
 			
 			if (GUI.Button(new Rect(GetWidth(275), GetHeight(240), GetWidth(215), GetHeight(60)), "", RestartButtonStyle))
