@@ -64,8 +64,8 @@ public class LevelsMenuScript : MonoBehaviour
     /// </summary>
     public LevelsMenuScript()
     {
-        this.w = (float) Screen.width;
-        this.h = (float) Screen.height;
+        this.w = Screen.width;
+        this.h = Screen.height;
         isDeathAds = true;
         Page = 1;
     }
@@ -115,19 +115,19 @@ public class LevelsMenuScript : MonoBehaviour
 
    
         labels.normal.textColor = Color.yellow;
-        labels.fontSize = GetFontSize((float) 15);
+        labels.fontSize = GetFontSize(15);
         labels.alignment = TextAnchor.MiddleCenter;
         labels.font = (Font) Resources.Load("28 Days Later_0");
 
         // Both rects span the full 800x480 design area, scaled to the current screen.
-        menuPos = new Rect((float) 0, (float) 0, (float) GetWidth((float) 800), (float) this.GetHeight(480));
-        levelFramePos = new Rect((float) 0, (float) 0, (float) GetWidth((float) 800), (float) this.GetHeight(480));
+        menuPos = new Rect(0, 0, GetWidth(800), this.GetHeight(480));
+        levelFramePos = new Rect(0, 0, GetWidth(800), this.GetHeight(480));
         
         // Width and height are read again after forcing landscape, because the values taken in the
         // constructor may be from before the rotation.
         Screen.orientation = ScreenOrientation.LandscapeLeft;
-        this.w = (float) Screen.width;
-        this.h = (float) Screen.height;
+        this.w = Screen.width;
+        this.h = Screen.height;
         // Level 1 is always marked unlocked, so the first level can be entered on a fresh install.
         PlayerPrefs.SetInt("LockedLevel1", 1);
         PlayerPrefs.Save();
@@ -153,94 +153,94 @@ public class LevelsMenuScript : MonoBehaviour
     /// </summary>
     public virtual void MapMenu()
     {
-        gui_Texture.pixelInset = new Rect((float) 0, (float) 0, (float) Screen.width, (float) Screen.height);
+        gui_Texture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
         // This button's size uses screen width for both sides, so it stays square.
-        if (GUI.Button(new Rect((float) ((double) ((float) 0.0200000000000000039) * (float) Screen.width), 0.86f * (float) Screen.height, (float) ((double) ((float) 0.0799999999999999989) * (float) Screen.width), (float) ((double) ((float) 0.0799999999999999989) * (float) Screen.width)), string.Empty, NextStyle))
+        if (GUI.Button(new Rect(0.02f * Screen.width, 0.86f * Screen.height, 0.08f * Screen.width, 0.08f * Screen.width), string.Empty, NextStyle))
             Page = 1;
         if (Page == 1)
         {
-            createLevelItem(1, (float) GetWidth((float) 120), (float) GetHeight(130), (float) GetWidth((float) 80), (float) GetHeight(80), level1Texture);
-            createLevelItem(2, (float) this.GetWidth((float) 280), (float) this.GetHeight(130), (float) this.GetWidth((float) 80), (float) this.GetHeight(80), level2Texture);
-            createLevelItem(3, (float) this.GetWidth((float) 430), (float) this.GetHeight(130), (float) this.GetWidth((float) 80), (float) this.GetHeight(80), level3Texture);
-            createLevelItem(4, (float) this.GetWidth((float) 600), (float) this.GetHeight(130), (float) this.GetWidth((float) 80), (float) this.GetHeight(80), level4Texture);
-            createLevelItem(5, (float) this.GetWidth((float) 210), (float) this.GetHeight(235), (float) this.GetWidth((float) 80), (float) this.GetHeight(80), level5Texture);
-            createLevelItem(6, (float) this.GetWidth((float) 360), (float) this.GetHeight(235), (float) this.GetWidth((float) 80), (float) this.GetHeight(80), level6Texture);
-            createLevelItem(7, (float) this.GetWidth((float) 520), (float) this.GetHeight(235), (float) this.GetWidth((float) 80), (float) this.GetHeight(80), level7Texture);
-            createLevelItem(8, (float) this.GetWidth((float) 670), (float) this.GetHeight(235), (float) this.GetWidth((float) 80), (float) this.GetHeight(80), level8Texture);
+            createLevelItem(1, GetWidth(120), GetHeight(130), GetWidth(80), GetHeight(80), level1Texture);
+            createLevelItem(2, this.GetWidth(280), this.GetHeight(130), this.GetWidth(80), this.GetHeight(80), level2Texture);
+            createLevelItem(3, this.GetWidth(430), this.GetHeight(130), this.GetWidth(80), this.GetHeight(80), level3Texture);
+            createLevelItem(4, this.GetWidth(600), this.GetHeight(130), this.GetWidth(80), this.GetHeight(80), level4Texture);
+            createLevelItem(5, this.GetWidth(210), this.GetHeight(235), this.GetWidth(80), this.GetHeight(80), level5Texture);
+            createLevelItem(6, this.GetWidth(360), this.GetHeight(235), this.GetWidth(80), this.GetHeight(80), level6Texture);
+            createLevelItem(7, this.GetWidth(520), this.GetHeight(235), this.GetWidth(80), this.GetHeight(80), level7Texture);
+            createLevelItem(8, this.GetWidth(670), this.GetHeight(235), this.GetWidth(80), this.GetHeight(80), level8Texture);
         }
         if (Page == 2)
         {
             // Page 2 starts at level 11 and uses taller 100x150 tiles in two rows of five.
-            createLevelItem(11, (float) this.GetWidth((float) 50), (float) this.GetHeight(40), (float) this.GetWidth((float) 100), (float) this.GetHeight(150), level11Texture);
-            createLevelItem(12, (float) this.GetWidth((float) 200), (float) this.GetHeight(40), (float) this.GetWidth((float) 100), (float) this.GetHeight(150), level12Texture);
-            createLevelItem(13, (float) this.GetWidth((float) 350), (float) this.GetHeight(40), (float) this.GetWidth((float) 100), (float) this.GetHeight(150), level13Texture);
-            createLevelItem(14, (float) this.GetWidth((float) 500), (float) this.GetHeight(40), (float) this.GetWidth((float) 100), (float) this.GetHeight(150), level14Texture);
-            createLevelItem(15, (float) this.GetWidth((float) 650), (float) this.GetHeight(40), (float) this.GetWidth((float) 100), (float) this.GetHeight(150), level15Texture);
-            createLevelItem(16, (float) this.GetWidth((float) 50), (float) this.GetHeight(240), (float) this.GetWidth((float) 100), (float) this.GetHeight(150), level16Texture);
-            createLevelItem(17, (float) this.GetWidth((float) 200), (float) this.GetHeight(240), (float) this.GetWidth((float) 100), (float) this.GetHeight(150), level17Texture);
-            createLevelItem(18, (float) this.GetWidth((float) 350), (float) this.GetHeight(240), (float) this.GetWidth((float) 100), (float) this.GetHeight(150), level18Texture);
-            createLevelItem(19, (float) this.GetWidth((float) 500), (float) this.GetHeight(240), (float) this.GetWidth((float) 100), (float) this.GetHeight(150), level19Texture);
-            createLevelItem(20, (float) this.GetWidth((float) 650), (float) this.GetHeight(240), (float) this.GetWidth((float) 100), (float) this.GetHeight(150), level20Texture);
+            createLevelItem(11, this.GetWidth(50), this.GetHeight(40), this.GetWidth(100), this.GetHeight(150), level11Texture);
+            createLevelItem(12, this.GetWidth(200), this.GetHeight(40), this.GetWidth(100), this.GetHeight(150), level12Texture);
+            createLevelItem(13, this.GetWidth(350), this.GetHeight(40), this.GetWidth(100), this.GetHeight(150), level13Texture);
+            createLevelItem(14, this.GetWidth(500), this.GetHeight(40), this.GetWidth(100), this.GetHeight(150), level14Texture);
+            createLevelItem(15, this.GetWidth(650), this.GetHeight(40), this.GetWidth(100), this.GetHeight(150), level15Texture);
+            createLevelItem(16, this.GetWidth(50), this.GetHeight(240), this.GetWidth(100), this.GetHeight(150), level16Texture);
+            createLevelItem(17, this.GetWidth(200), this.GetHeight(240), this.GetWidth(100), this.GetHeight(150), level17Texture);
+            createLevelItem(18, this.GetWidth(350), this.GetHeight(240), this.GetWidth(100), this.GetHeight(150), level18Texture);
+            createLevelItem(19, this.GetWidth(500), this.GetHeight(240), this.GetWidth(100), this.GetHeight(150), level19Texture);
+            createLevelItem(20, this.GetWidth(650), this.GetHeight(240), this.GetWidth(100), this.GetHeight(150), level20Texture);
         }
        
         // This button covers the same rect as level 1's createLevelItem button and has no lock
         // check.
-        if (GUI.Button(new Rect((float) this.GetWidth((float) 120), (float) this.GetHeight(130), (float) this.GetWidth((float) 80), (float) this.GetHeight(80)), string.Empty, level1Texture))
+        if (GUI.Button(new Rect(this.GetWidth(120), this.GetHeight(130), this.GetWidth(80), this.GetHeight(80)), string.Empty, level1Texture))
         {
             
-            Instantiate((UnityEngine.Object) this.loadingAd);
+            Instantiate(this.loadingAd);
             this.isLoadingLevel = true;
             Application.LoadLevel("level1");
         }
         
         // isLocked here holds whatever the last createLevelItem call left, not the lock state of
         // this level.
-        if (GUI.Button(new Rect((float) this.GetWidth((float) 280), (float) this.GetHeight(130), (float) this.GetWidth((float) 80), (float) this.GetHeight(80)), string.Empty, level2Texture) && !this.isLocked)
+        if (GUI.Button(new Rect(this.GetWidth(280), this.GetHeight(130), this.GetWidth(80), this.GetHeight(80)), string.Empty, level2Texture) && !this.isLocked)
         {
-            Instantiate((UnityEngine.Object) this.loadingAd);
+            Instantiate(this.loadingAd);
             Application.LoadLevel("level2");
             this.isLoadingLevel = true;
         }
         
-        if (GUI.Button(new Rect((float) this.GetWidth((float) 430), (float) this.GetHeight(130), (float) this.GetWidth((float) 80), (float) this.GetHeight(80)), string.Empty, level3Texture) && !this.isLocked)
+        if (GUI.Button(new Rect(this.GetWidth(430), this.GetHeight(130), this.GetWidth(80), this.GetHeight(80)), string.Empty, level3Texture) && !this.isLocked)
         {
-            Instantiate((UnityEngine.Object) this.loadingAd);
+            Instantiate(this.loadingAd);
             this.isLoadingLevel = true;
             Application.LoadLevel("level3");
         }
-        if (GUI.Button(new Rect((float) this.GetWidth((float) 600), (float) this.GetHeight(130), (float) this.GetWidth((float) 80), (float) this.GetHeight(80)), string.Empty, level4Texture) && !this.isLocked)
+        if (GUI.Button(new Rect(this.GetWidth(600), this.GetHeight(130), this.GetWidth(80), this.GetHeight(80)), string.Empty, level4Texture) && !this.isLocked)
         {
-            Instantiate((UnityEngine.Object) this.loadingAd);
+            Instantiate(this.loadingAd);
             this.isLoadingLevel = true;
             Application.LoadLevel("level4");
         }
-        if (GUI.Button(new Rect((float) this.GetWidth((float) 210), (float) this.GetHeight(235), (float) this.GetWidth((float) 80), (float) this.GetHeight(80)), string.Empty, level5Texture) && !this.isLocked)
+        if (GUI.Button(new Rect(this.GetWidth(210), this.GetHeight(235), this.GetWidth(80), this.GetHeight(80)), string.Empty, level5Texture) && !this.isLocked)
         {
-            Instantiate((UnityEngine.Object) this.loadingAd);
+            Instantiate(this.loadingAd);
             this.isLoadingLevel = true;
             Application.LoadLevel("level5");
         }
-        if (GUI.Button(new Rect((float) this.GetWidth((float) 360), (float) this.GetHeight(235), (float) this.GetWidth((float) 80), (float) this.GetHeight(80)), string.Empty, level6Texture) && !this.isLocked)
+        if (GUI.Button(new Rect(this.GetWidth(360), this.GetHeight(235), this.GetWidth(80), this.GetHeight(80)), string.Empty, level6Texture) && !this.isLocked)
         {
-            Instantiate((UnityEngine.Object) this.loadingAd);
+            Instantiate(this.loadingAd);
             this.isLoadingLevel = true;
             Application.LoadLevel("level6");
         }
-        if (GUI.Button(new Rect((float) this.GetWidth((float) 520), (float) this.GetHeight(235), (float) this.GetWidth((float) 80), (float) this.GetHeight(80)), string.Empty, level7Texture) && !this.isLocked)
+        if (GUI.Button(new Rect(this.GetWidth(520), this.GetHeight(235), this.GetWidth(80), this.GetHeight(80)), string.Empty, level7Texture) && !this.isLocked)
         {
-            Instantiate((UnityEngine.Object) this.loadingAd);
+            Instantiate(this.loadingAd);
             this.isLoadingLevel = true;
             Application.LoadLevel("level7");
         }
-        if (GUI.Button(new Rect((float) this.GetWidth((float) 670), (float) this.GetHeight(235), (float) this.GetWidth((float) 80), (float) this.GetHeight(80)), string.Empty, level8Texture) && !this.isLocked)
+        if (GUI.Button(new Rect(this.GetWidth(670), this.GetHeight(235), this.GetWidth(80), this.GetHeight(80)), string.Empty, level8Texture) && !this.isLocked)
         {
-            Instantiate((UnityEngine.Object) this.loadingAd);
+            Instantiate(this.loadingAd);
             this.isLoadingLevel = true;
             Application.LoadLevel("level8");
         }
         
         
-        if (GUI.Button(new Rect((float) this.GetWidth((float) 25), (float) this.GetHeight(300), (float) this.GetWidth((float) 180), (float) this.GetHeight(180)), string.Empty, backButtonStyle))
+        if (GUI.Button(new Rect(this.GetWidth(25), this.GetHeight(300), this.GetWidth(180), this.GetHeight(180)), string.Empty, backButtonStyle))
         {
             StartApp.StartAppWrapper.showAd();
             StartApp.StartAppWrapper.loadAd();
@@ -281,7 +281,7 @@ public class LevelsMenuScript : MonoBehaviour
             buttonStyle.normal.background = (Texture2D) LevelLockedTexture;
             // The lock badge sits 65 design units right of and 10 above the item's top-left
             // corner.
-            if (GUI.Button(new Rect((float) (x + GetWidth((float) 65)), (float) (y + GetHeight(-10)), (float) GetWidth((float) 50), (float) GetHeight(50)), string.Empty, buttonStyle))
+            if (GUI.Button(new Rect(x + GetWidth(65), y + GetHeight(-10), GetWidth(50), GetHeight(50)), string.Empty, buttonStyle))
             {
             }
             
@@ -312,12 +312,12 @@ public class LevelsMenuScript : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        GUI.DrawTexture(levelFramePos, (Texture) levelFrame);
+        GUI.DrawTexture(levelFramePos, levelFrame);
         GUI.skin = newSkin;
         // The loading label only appears on the repaint after a click. After LoadLevel that may
         // not happen before the scene changes.
         if (isLoadingLevel)
-            GUI.DrawTexture(new Rect((float) GetWidth((float) 300), (float) GetHeight(410), (float) GetWidth((float) 150), (float) GetHeight(33)), LoadingLevelTexture);
+            GUI.DrawTexture(new Rect(GetWidth(300), GetHeight(410), GetWidth(150), GetHeight(33)), LoadingLevelTexture);
         MapMenu();
     }
 
@@ -338,7 +338,7 @@ public class LevelsMenuScript : MonoBehaviour
     public virtual int GetHeight(int value)
     {
         int num = value * 100 / 480;
-        return UnityBuiltins.parseInt((int) ((double) Screen.height * (double) num / 100));
+        return UnityBuiltins.parseInt((int) ((double) Screen.height * num / 100));
     }
 
     /// <summary>
@@ -349,6 +349,6 @@ public class LevelsMenuScript : MonoBehaviour
     public virtual int GetWidth(float value)
     {
         float num = value * 100 / 800;
-        return UnityBuiltins.parseInt((int) ((double) Screen.width * (double) num / 100));
+        return UnityBuiltins.parseInt((int) ((double) Screen.width * num / 100));
     }
 }

@@ -91,17 +91,17 @@ public class MainMenuNew : MonoBehaviour
       
         
         // All full-screen rects span the scaled 800x480 design area.
-        backgroundScreenPos1 = new Rect((float) 0, (float) 0, (float) GetWidth((float) 800), (float) GetHeight((float) 480));
-        backgroundScreenPos = new Rect((float) 0, (float) 0, (float) GetWidth((float) 800), (float) GetHeight((float) 480));
-        backgroundScreenPos3 = new Rect((float) 0, (float) 0, (float) GetWidth((float) 800), (float) GetHeight((float) 480));
-        playPos = new Rect((float) GetWidth((float) 400), (float) GetHeight((float) 310), (float) GetWidth((float) 180), (float) GetHeight((float) 180));
-        ratePos = new Rect((float) GetWidth((float) 157), (float) GetHeight((float) 150), (float) GetWidth((float) 250), (float) GetHeight((float) 59));
-        morePos = new Rect((float) GetWidth((float) 155), (float) GetHeight((float) 377), (float) GetWidth((float) 150), (float) GetHeight((float) 73));
-        aboutPos = new Rect((float) GetWidth((float) 600), (float) GetHeight((float) 310), (float) GetWidth((float) 180), (float) GetHeight((float) 180));
-        this.GroupRect = new Rect((float) 0, (float) 0, (float) GetWidth((float) 800), (float) GetHeight((float) 480));
-        this.exitPos = new Rect((float) GetWidth((float) 185), (float) this.GetHeight((float) 220), (float) this.GetWidth((float) 75), (float) this.GetHeight((float) 55));
-        this.aboutCPos = new Rect((float) 0, (float) 0, (float) this.GetWidth((float) 800), (float) this.GetHeight((float) 480));
-        backPos = new Rect((float) GetWidth((float) 10), (float) GetHeight((float) 438), (float) GetWidth((float) 104), (float) GetHeight((float) 40));
+        backgroundScreenPos1 = new Rect(0, 0, GetWidth(800), GetHeight(480));
+        backgroundScreenPos = new Rect(0, 0, GetWidth(800), GetHeight(480));
+        backgroundScreenPos3 = new Rect(0, 0, GetWidth(800), GetHeight(480));
+        playPos = new Rect(GetWidth(400), GetHeight(310), GetWidth(180), GetHeight(180));
+        ratePos = new Rect(GetWidth(157), GetHeight(150), GetWidth(250), GetHeight(59));
+        morePos = new Rect(GetWidth(155), GetHeight(377), GetWidth(150), GetHeight(73));
+        aboutPos = new Rect(GetWidth(600), GetHeight(310), GetWidth(180), GetHeight(180));
+        this.GroupRect = new Rect(0, 0, GetWidth(800), GetHeight(480));
+        this.exitPos = new Rect(GetWidth(185), this.GetHeight(220), this.GetWidth(75), this.GetHeight(55));
+        this.aboutCPos = new Rect(0, 0, this.GetWidth(800), this.GetHeight(480));
+        backPos = new Rect(GetWidth(10), GetHeight(438), GetWidth(104), GetHeight(40));
     }
 
     public virtual void loadDisplayAd()
@@ -135,18 +135,18 @@ public class MainMenuNew : MonoBehaviour
 
     public virtual void showGUI()
     {
-        GUI.DrawTexture(backgroundScreenPos1, (Texture) backgroundScreen1);
+        GUI.DrawTexture(backgroundScreenPos1, backgroundScreen1);
         if (GUI.Button(playPos, string.Empty, playStyle))
             Application.LoadLevel("LevelsMenu");
         if (GUI.Button(ratePos, string.Empty, rateStyle))
         {
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.dordaza.city.cargo.transporter");
-            print((object) "rateeeeee");
+            print("rateeeeee");
         }
         if (GUI.Button(morePos, string.Empty, moreStyle))
         {
             Application.OpenURL("https://play.google.com/store/apps/developer?id=Sample+Publisher");
-            print((object) "moreeee");
+            print("moreeee");
         }
         if (GUI.Button(aboutPos, string.Empty, aboutStyle))
             showAbout = true;
@@ -160,20 +160,20 @@ public class MainMenuNew : MonoBehaviour
         // The group spans the full design area, so the rects inside it are measured from the
         // screen origin.
         GUI.BeginGroup(GroupRect);
-        GUI.DrawTexture(backgroundScreenPos3, (Texture) backgroundScreen3);
-        GUI.DrawTexture(new Rect((float) GetWidth((float) 180), (float) GetHeight((float) 100), (float) GetWidth((float) 420), (float) GetHeight((float) 200)), (Texture) dialogframe);
+        GUI.DrawTexture(backgroundScreenPos3, backgroundScreen3);
+        GUI.DrawTexture(new Rect(GetWidth(180), GetHeight(100), GetWidth(420), GetHeight(200)), dialogframe);
         // Yes quits the app. On platforms where Application.Quit does nothing, the dialog stays
         // open.
-        if (GUI.Button(new Rect((float) GetWidth((float) 200), (float) GetHeight((float) 250), (float) GetWidth((float) 110), (float) GetHeight((float) 105)), string.Empty, yes))
+        if (GUI.Button(new Rect(GetWidth(200), GetHeight(250), GetWidth(110), GetHeight(105)), string.Empty, yes))
             Application.Quit();
-        if (GUI.Button(new Rect((float) GetWidth((float) 450), (float) GetHeight((float) 250), (float) GetWidth((float) 110), (float) GetHeight((float) 105)), string.Empty, no))
+        if (GUI.Button(new Rect(GetWidth(450), GetHeight(250), GetWidth(110), GetHeight(105)), string.Empty, no))
             Isdialog = false;
         GUI.EndGroup();
     }
 
     public virtual void showAboutWindow()
     {
-        GUI.DrawTexture(aboutCPos, (Texture) aboutUs);
+        GUI.DrawTexture(aboutCPos, aboutUs);
         if (GUI.Button(backPos, string.Empty, backStyle))
             showAbout = false;
     }
@@ -185,13 +185,13 @@ public class MainMenuNew : MonoBehaviour
     public virtual int GetHeight(float value)
     {
         float num = value * 100 / 480;
-        return UnityBuiltins.parseInt((int) ((double) Screen.height * (double) num / 100));
+        return UnityBuiltins.parseInt((int) ((double) Screen.height * num / 100));
     }
 
     public virtual int GetWidth(float value)
     {
         float num = value * 100 / 800;
-        return UnityBuiltins.parseInt((int) ((double) Screen.width * (double) num / 100));
+        return UnityBuiltins.parseInt((int) ((double) Screen.width * num / 100));
     }
 
     /// <summary>
@@ -199,13 +199,13 @@ public class MainMenuNew : MonoBehaviour
     /// </summary>
     public virtual void dialog()
     {
-        print((object) "dialog");
+        print("dialog");
         GUI.BeginGroup(GroupRect);
-        GUI.DrawTexture(backgroundScreenPos3, (Texture) backgroundScreen3);
-        GUI.DrawTexture(new Rect((float) GetWidth((float) 180), (float) GetHeight((float) 40), (float) GetWidth((float) 400), (float) GetHeight((float) 440)), (Texture) dialogframe);
-        if (GUI.Button(new Rect((float) GetWidth((float) 260), (float) GetHeight((float) 340), (float) GetWidth((float) 215), (float) GetHeight((float) 60)), string.Empty, yes))
+        GUI.DrawTexture(backgroundScreenPos3, backgroundScreen3);
+        GUI.DrawTexture(new Rect(GetWidth(180), GetHeight(40), GetWidth(400), GetHeight(440)), dialogframe);
+        if (GUI.Button(new Rect(GetWidth(260), GetHeight(340), GetWidth(215), GetHeight(60)), string.Empty, yes))
             Application.LoadLevel("MainMenu");
-        if (GUI.Button(new Rect((float) GetWidth((float) 275), (float) GetHeight((float) 250), (float) GetWidth((float) 215), (float) GetHeight(60)), string.Empty, no))
+        if (GUI.Button(new Rect(GetWidth(275), GetHeight(250), GetWidth(215), GetHeight(60)), string.Empty, no))
             Application.LoadLevel(Application.loadedLevelName);
         GUI.EndGroup();
     }
