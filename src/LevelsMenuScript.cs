@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -256,8 +254,8 @@ public class LevelsMenuScript : MonoBehaviour
     public virtual void createLevelItem(int level, float x, float y, float w, float h, GUIStyle lvltextur)
     {
         // This reads the "level" + level pref, for example "level3".
-        int num = PlayerPrefs.GetInt(RuntimeServices.op_Addition("level", (object) level));
-        if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("LockedLevel", (object) level)) == 0)
+        int num = PlayerPrefs.GetInt("level" + level);
+        if (PlayerPrefs.GetInt("LockedLevel" + level) == 0)
             isLocked = true;
         else
             isLocked = false;
@@ -338,7 +336,7 @@ public class LevelsMenuScript : MonoBehaviour
     public virtual int GetHeight(int value)
     {
         int num = value * 100 / 480;
-        return UnityBuiltins.parseInt((int) ((double) Screen.height * num / 100));
+        return (int) ((double) Screen.height * num / 100);
     }
 
     /// <summary>
@@ -349,6 +347,6 @@ public class LevelsMenuScript : MonoBehaviour
     public virtual int GetWidth(float value)
     {
         float num = value * 100 / 800;
-        return UnityBuiltins.parseInt((int) ((double) Screen.width * num / 100));
+        return (int) ((double) Screen.width * num / 100);
     }
 }

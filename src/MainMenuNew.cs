@@ -1,5 +1,4 @@
 using System;
-using UnityScript.Lang;
 using UnityEngine;
 
 /// <summary>
@@ -185,13 +184,13 @@ public class MainMenuNew : MonoBehaviour
     public virtual int GetHeight(float value)
     {
         float num = value * 100 / 480;
-        return UnityBuiltins.parseInt((int) ((double) Screen.height * num / 100));
+        return (int) ((double) Screen.height * num / 100);
     }
 
     public virtual int GetWidth(float value)
     {
         float num = value * 100 / 800;
-        return UnityBuiltins.parseInt((int) ((double) Screen.width * num / 100));
+        return (int) ((double) Screen.width * num / 100);
     }
 
     /// <summary>
