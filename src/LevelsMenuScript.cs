@@ -253,15 +253,11 @@ public class LevelsMenuScript : MonoBehaviour
     /// </summary>
     public virtual void createLevelItem(int level, float x, float y, float w, float h, GUIStyle lvltextur)
     {
-        // This reads the "level" + level pref, for example "level3".
-        int num = PlayerPrefs.GetInt("level" + level);
         if (PlayerPrefs.GetInt("LockedLevel" + level) == 0)
             isLocked = true;
         else
             isLocked = false;
         Rect position = new Rect(x, y, w, h);
-        int num2 = (int) ((Rect) position).width;
-        int num3 = (int) ((Rect) position).height;
        
             // The button is drawn even when the level is locked, so it stays visible. The click is
             // ignored while isLocked is true.
