@@ -251,7 +251,7 @@ public class LevelsMenuScript : MonoBehaviour
     /// pref. A missing key reads as 0, so the level counts as locked. isLocked keeps the value from
     /// the last item drawn until the next call.
     /// </summary>
-    public virtual void createLevelItem(int level, float x, float y, float w, float h, GUIStyle lvltextur)
+    public virtual void createLevelItem(int level, float x, float y, float w, float h, GUIStyle levelTexture)
     {
         if (PlayerPrefs.GetInt("LockedLevel" + level) == 0)
             isLocked = true;
@@ -261,7 +261,7 @@ public class LevelsMenuScript : MonoBehaviour
        
             // The button is drawn even when the level is locked, so it stays visible. The click is
             // ignored while isLocked is true.
-            if (GUI.Button(position, string.Empty, lvltextur) && !isLocked)
+            if (GUI.Button(position, string.Empty, levelTexture) && !isLocked)
             {
                 isLoadingLevel = true;
                 // This loads by build index, so level N must sit at index N in the build settings.
@@ -331,8 +331,8 @@ public class LevelsMenuScript : MonoBehaviour
     /// </summary>
     public virtual int GetHeight(int value)
     {
-        int num = value * 100 / 480;
-        return (int) ((double) Screen.height * num / 100);
+        int percent = value * 100 / 480;
+        return (int) ((double) Screen.height * percent / 100);
     }
 
     /// <summary>
@@ -342,7 +342,7 @@ public class LevelsMenuScript : MonoBehaviour
     /// </summary>
     public virtual int GetWidth(float value)
     {
-        float num = value * 100 / 800;
-        return (int) ((double) Screen.width * num / 100);
+        float percent = value * 100 / 800;
+        return (int) ((double) Screen.width * percent / 100);
     }
 }

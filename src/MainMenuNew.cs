@@ -183,14 +183,14 @@ public class MainMenuNew : MonoBehaviour
     /// </summary>
     public virtual int GetHeight(float value)
     {
-        float num = value * 100 / 480;
-        return (int) ((double) Screen.height * num / 100);
+        float percent = value * 100 / 480;
+        return (int) ((double) Screen.height * percent / 100);
     }
 
     public virtual int GetWidth(float value)
     {
-        float num = value * 100 / 800;
-        return (int) ((double) Screen.width * num / 100);
+        float percent = value * 100 / 800;
+        return (int) ((double) Screen.width * percent / 100);
     }
 
     /// <summary>
