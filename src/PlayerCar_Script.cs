@@ -69,8 +69,8 @@ public class PlayerCar_Script : MonoBehaviour
 	public float EngineTorque = 50.0f	;
 	public float MaxEngineRPM= 300;
 	public float MinEngineRPM = 100;
-	public static float simplevaue ;
-	public static float brakevaue  ;
+	public static float throttleValue ;
+	public static float brakeValue  ;
 	float EngineRPM = 0.0f;
 	public GUISkin mainskin;		
 		bool doWindow0 = false;
@@ -92,7 +92,7 @@ public class PlayerCar_Script : MonoBehaviour
 	public  int startTime;
 	public int Etimer;
 	public int timer ;
-    public static int time1;
+    public static int crashDialogTime;
 	public bool timenoted;
 	public double timeDuration = 160;
 	public ConfigurableJoint myJoint;
@@ -193,7 +193,7 @@ public class PlayerCar_Script : MonoBehaviour
 		
 		
 		if (Input.GetKey("space")){
-	    int h1 = 10;	    FrontLeftWheel.brakeTorque = h1;	    FrontRightWheel.brakeTorque = h1;	    BackLeftWheel.brakeTorque = h1;	    BackRightWheel.brakeTorque = h1;	  }
+	    int brakeTorque = 10;	    FrontLeftWheel.brakeTorque = brakeTorque;	    FrontRightWheel.brakeTorque = brakeTorque;	    BackLeftWheel.brakeTorque = brakeTorque;	    BackRightWheel.brakeTorque = brakeTorque;	  }
 	  else{	    FrontLeftWheel.brakeTorque = 0;	    FrontRightWheel.brakeTorque = 0;	    BackLeftWheel.brakeTorque = 0;	    BackRightWheel.brakeTorque = 0;	  }			
 			if (Input.GetKeyDown(KeyCode.Escape))
 			{
@@ -249,15 +249,15 @@ public class PlayerCar_Script : MonoBehaviour
 			
 		((tuchsteering)gameObject.GetComponent(typeof(tuchsteering))).enabled = true;
 		// Drive torque is divided by the gear ratio, so a higher ratio gives less torque.
-		// simplevaue scales it and can be negative for reverse.
-		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
-		FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue ;		
+		// throttleValue scales it and can be negative for reverse.
+		FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * throttleValue;
+		FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * throttleValue ;		
 		FrontLeftWheel.steerAngle = 10 * xAxis;		
 		FrontRightWheel.steerAngle = 10 * xAxis;		
 		// This overwrites the front brake torque that the space key set above, so the space brake
 		// only keeps acting on the back wheels.
-		FrontLeftWheel.brakeTorque = brakevaue  ;		
-		FrontRightWheel.brakeTorque = brakevaue  ;
+		FrontLeftWheel.brakeTorque = brakeValue  ;		
+		FrontRightWheel.brakeTorque = brakeValue  ;
 		
 		
 		int fingerCount = Input.touchCount;
@@ -289,17 +289,17 @@ public class PlayerCar_Script : MonoBehaviour
 		// Trackers left clean had no matching touch this frame. They are gathered into a separate
 		// list so EndTracking can remove them from trackers without changing the list being looped
 		// over.
-		ArrayList active = new ArrayList();
+		ArrayList ended = new ArrayList();
 		
 		foreach (TouchTracker tracker in trackers)
 		{
 			if (!tracker.isDirty)
 			{
-				active.Add(tracker);
+				ended.Add(tracker);
 			}
 		}
 		
-		foreach (TouchTracker tracker in active)
+		foreach (TouchTracker tracker in ended)
 		{
 			EndTracking(tracker);
 		}
@@ -435,19 +435,19 @@ public class PlayerCar_Script : MonoBehaviour
 				}
 				gmstate = egamestate.nonplay;
 				((tuchsteering)gameObject.GetComponent(typeof(tuchsteering))).enabled = false;
-				// The crash dialog is delayed. time1 is captured once, about 1.5 seconds after the
-				// crash, and rounded down to a whole second.
+				// The crash dialog is delayed. crashDialogTime is captured once, about 1.5 seconds
+				// after the crash, and rounded down to a whole second.
 				if (timenoted ==false)
 				{
-				time1 = (int)(Time.time + 1.5f);
+				crashDialogTime = (int)(Time.time + 1.5f);
 				timenoted = true;
 				}
-				int b = (int)Time.time;
+				int now = (int)Time.time;
 				
-				// The dialog draws only while the whole-second clock equals time1. Because the
-				// crash branch sets Time.timeScale to 0 when the dialog first shows, Time.time
+				// The dialog draws only while the whole-second clock equals crashDialogTime. Because
+				// the crash branch sets Time.timeScale to 0 when the dialog first shows, Time.time
 				// stops and the dialog then stays up.
-				if (b == time1)
+				if (now == crashDialogTime)
 				{
 					 ShowDialog(eDialogs.Crashed);
 				}

@@ -54,12 +54,12 @@ public class TouchTracker
         if (forward || onForward)
         {
             PlayerCar_Script.ForwardButtonPressed = forward;
-            PlayerCar_Script.simplevaue = !forward ? 0 : PlayerCar_Script.isParkingGear ? 1 : -1;
+            PlayerCar_Script.throttleValue = !forward ? 0 : PlayerCar_Script.isParkingGear ? 1 : -1;
         }
         if (brake || onBrake)
         {
             PlayerCar_Script.BrakeButtonPressed = brake;
-            PlayerCar_Script.brakevaue = brake ? BrakeTorque : 0;
+            PlayerCar_Script.brakeValue = brake ? BrakeTorque : 0;
         }
         onForward = forward;
         onBrake = brake;

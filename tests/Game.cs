@@ -15,7 +15,7 @@ static class Game
         PlayerCar_Script.isCrashed = false;
         PlayerCar_Script.isParkingGear = true;
         PlayerCar_Script.ForwardButtonPressed = PlayerCar_Script.BrakeButtonPressed = false;
-        PlayerCar_Script.simplevaue = PlayerCar_Script.brakevaue = PlayerCar_Script.xAxis = 0;
+        PlayerCar_Script.throttleValue = PlayerCar_Script.brakeValue = PlayerCar_Script.xAxis = 0;
         Advertisement.ready = HZInterstitialAd.available = false;
         Console.SetOut(output);
         output.GetStringBuilder().Clear();
