@@ -6,10 +6,6 @@ public class MenuControl : MonoBehaviour
 {
     public bool isQuit;
 
-    public MenuControl()
-    {
-    }
-
     public virtual void OnMouseEnter() => this.GetComponent<Renderer>().material.color = Color.red;
 
     public virtual void OnMouseExit() => this.GetComponent<Renderer>().material.color = Color.white;
